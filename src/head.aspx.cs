@@ -7,13 +7,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
-using ecansvia;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
 using System.Data.Common;
 using System.Text;
-using FT.DataAccess;
 public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
 {
     int nLoginStatusCode = -1;
