@@ -7,10 +7,11 @@ namespace FT
     {
         public static void WriteLog(string page, string method, string message, string logName)
         {
+            DateTime now = DateTime.Now;
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
             Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, logName + "_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
-            File.AppendAllText(file, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + page + " " + method + " " + message + Environment.NewLine);
+            string file = Path.Combine(folder, logName + "_" + now.ToString("yyyyMMdd") + ".log");
+            File.AppendAllText(file, now.ToString("yyyy-MM-dd HH:mm:ss") + " " + page + " " + method + " " + message + Environment.NewLine);
         }
     }
 }
