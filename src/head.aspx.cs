@@ -67,11 +67,11 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                 }
                 if (Request.QueryString["colsep"] != null)
                 {
-                    colsep = Request.QueryString["colsep"].Trim();
+                    colsep = Request.QueryString["colsep"];
                 }
                 if (Request.QueryString["rowsep"] != null)
                 {
-                    rowsep = Request.QueryString["rowsep"].Trim();
+                    rowsep = Request.QueryString["rowsep"];
                 }
 
 
@@ -119,11 +119,14 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                 else
                 {
                     strRes = "No record found";
+                    Response.ContentType = "text/plain";
+                    Response.Write(strRes);
                 }
             }
             catch (Exception ex)
             {
                 FT.LogWriter.WriteLog("QVLTemplateMappingReport.aspx", "Page_Load", ex.ToString(), "PG"); ;
+                Response.StatusCode = 500;
             }
         }
         return true;
