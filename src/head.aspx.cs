@@ -81,7 +81,7 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                 {
                     for (int i = 0; i < headers.Length; i++)
                     {
-                        dtNew.Columns.Add(headers[i].Trim().ToString());
+                        dtNew.Columns.Add(headers[i].Trim());
                     }
                 }
                
@@ -94,7 +94,7 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                 csBuilder["Pwd"] = DBPWD;
                 connectionString = csBuilder.ConnectionString;
 
-                Database VMuagDB = DatabaseFactory.CreateDatabase((System.String)connectionString, true);
+                Database VMuagDB = DatabaseFactory.CreateDatabase(connectionString, true);
 
                 DataSet dSRes = VMuagDB.ExecuteDataSet("stp_GetQVLTemplateMapping");
 
@@ -107,11 +107,11 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
 
                         for (int j = 0; j < headers.Length; j++)
                         {
-                            dtNew.Rows[i][headers[j].Trim().ToString()] = dSRes.Tables[0].Rows[i][headers[j].Trim().ToString()];
+                            dtNew.Rows[i][headers[j].Trim()] = dSRes.Tables[0].Rows[i][headers[j].Trim()];
                         }
                     }
 
-                    strRes = ProcessDataTable(dtNew, Convert.ToString(colsep), Convert.ToString(rowsep));
+                    strRes = ProcessDataTable(dtNew, colsep, rowsep);
                     Response.ContentType = "text/plain";
                     Response.Write(strRes);
                     return true;
@@ -150,7 +150,7 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                     sb.Append(dt.Rows[i][j].ToString()).Append(colsep);
                 }
             }
-            strRetVal = sb.ToString(0, sb.Length);
+            strRetVal = sb.ToString();
         }
         catch (Exception ex)
         {
