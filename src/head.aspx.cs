@@ -85,7 +85,6 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
                     }
                 }
                
-                Dictionary<string, string> dict = new Dictionary<string, string>();
                 string connectionString = String.Empty;
                 DbConnectionStringBuilder csBuilder = new DbConnectionStringBuilder();
                 csBuilder["Server"] = DBIP;
@@ -125,7 +124,7 @@ public partial class FrontEnd_QVLTemplateMappingReport : System.Web.UI.Page
             }
             catch (Exception ex)
             {
-                FT.LogWriter.WriteLog("QVLTemplateMappingReport.aspx", "Page_Load", ex.ToString(), "PG"); ;
+                FT.LogWriter.WriteLog("QVLTemplateMappingReport.aspx", "Page_Load", ex.ToString(), "PG");
                 Response.StatusCode = 500;
             }
         }
